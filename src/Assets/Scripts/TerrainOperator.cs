@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityScript.Lang;
-using Boo.Lang.Runtime.DynamicDispatching;
 
 [System.Serializable]
 public class TerrainOperator : MonoBehaviour

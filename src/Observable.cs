@@ -1,0 +1,6 @@
+public interface Observable {
+	
+	void setObserver (Observer myObserver);
+	
+	void notifyObservers (int variable);
+}

@@ -1,0 +1,4 @@
+public interface Observer {
+	
+	void observerUpdate (Observable myObservable, int variable);
+}
