@@ -104,10 +104,21 @@ public class GameController : MonoBehaviour {
 		guiActualCoinsAchi.updatePoints(lastBestResultCoins);
 		guiActualMetersAchi.updatePoints(lastBestResultMeters);
 		
+		StartGame();
 	}
 	
 	public virtual void StartGame(){
-		
+		mainController.gameStarterCounter += 1;
+	}
+	
+	// whole seconds of play, for the statistics
+	private float playTime;
+	public virtual void Update(){
+		playTime += Time.deltaTime;
+		if (playTime >= 1){
+			playTime -= 1;
+			mainController.globalSpendedTime += 1;
+		}
 	}
 	
 	// GAMEPLAY

@@ -44,7 +44,7 @@ public class Pause_Start: MonoBehaviour
 	}
 	
 	public virtual void Update(){
-        if (Input.GetButton("home") || Input.GetKeyDown(KeyCode.Escape)) OnMouseUp();
+        if (Input.GetButton("home") || Input.GetKeyDown(KeyCode.Escape)) { readyToOpen = true; OnMouseUp(); }
         if (Input.touchCount > 0){
             if (Input.GetTouch(0).phase == TouchPhase.Began) if (this.guiTexture.HitTest(Input.GetTouch(0).position)) this.OnMouseDown();
             if (Input.GetTouch(0).phase == TouchPhase.Ended) if (this.guiTexture.HitTest(Input.GetTouch(0).position)) this.OnMouseUp();

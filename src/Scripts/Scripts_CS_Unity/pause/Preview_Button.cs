@@ -23,7 +23,7 @@ public class Preview_Button: MonoBehaviour{
 	public virtual void OnMouseUp(){
 		newobject = Instantiate(Resources.Load("Pause_Button") as GameObject) as GameObject;
         newobject.name="Pause_Button";
-       	Time.timeScale = 0;
+       	Time.timeScale = 1;
 		Destroy(GameObject.Find("Pause_Screen"));
 		if (GameObject.Find("GameController").GetComponent(typeof(GameController)) == null)
 			Debug.LogError("MISSING FROM GAME CONTROLLER BOARD, I can not show GUI");
