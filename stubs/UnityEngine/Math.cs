@@ -23,8 +23,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 
         public static Vector3 Lerp(Vector3 from, Vector3 to, float t)
@@ -34,17 +32,10 @@ namespace UnityEngine
         }
     }
 
+    // Rotations are not simulated.
     public struct Quaternion
     {
-        public float x, y, z, w;
-
-        public Quaternion(float x, float y, float z, float w)
-        {
-            this.x = x;
-            this.y = y;
-            this.z = z;
-            this.w = w;
-        }
+        public Quaternion(float x, float y, float z, float w) { }
     }
 
     public struct Rect

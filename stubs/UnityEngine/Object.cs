@@ -82,8 +82,6 @@ namespace UnityEngine
         public Renderer renderer => gameObject.renderer;
         public AudioSource audio => gameObject.audio;
         public GUITexture guiTexture => gameObject.guiTexture;
-
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
     }
 
     public class MonoBehaviour : Component
@@ -100,11 +98,7 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         private Transform parentTransform;
 
-        public Vector3 localPosition
-        {
-            get => parent == null ? position : position - parent.position;
-            set => position = parent == null ? value : value + parent.position;
-        }
+        public Vector3 localPosition => parent == null ? position : position - parent.position;
 
         public Transform parent
         {
