@@ -34,6 +34,12 @@ public abstract class GameTest
         Load(0);
     }
 
+    protected static void StartGame()
+    {
+        FirstLaunch();
+        Load(2);
+    }
+
     protected static void Relaunch()
     {
         Engine.Reset();

@@ -7,12 +7,6 @@ public class GameTests : GameTest
 {
     private static GameController Game => Get<GameController>("GameController");
 
-    private static void StartGame()
-    {
-        FirstLaunch();
-        Load(2);
-    }
-
     private static void RunTo(int meters)
     {
         for (int frame = 0; frame < 20000 && Get<NumbersCTRLonGUI>("Meters").points < meters; frame++) Engine.Frame();

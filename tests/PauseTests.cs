@@ -3,12 +3,6 @@ using Xunit;
 
 public class PauseTests : GameTest
 {
-    private static void StartGame()
-    {
-        FirstLaunch();
-        Load(2);
-    }
-
     [Fact]
     public void PauseStopsTimeAndPreviewGivesItBack()
     {
