@@ -49,7 +49,7 @@ public static class Scenes
         Get<Load_lvl>("Play").lvl = 1;
         Add("Music", typeof(MusicMixer));
         Get<MusicMixer>("Music").m_autoStart = true;
-        Get<MusicMixer>("Music").m_playlist = new[] { new AudioClip { name = "Music1" }, new AudioClip { name = "Music2" } };
+        Get<MusicMixer>("Music").m_playlist = new[] { new AudioClip { name = "Music1", length = 30 }, new AudioClip { name = "Music2", length = 30 } };
     }
 
     public static void LoadingScreen()
@@ -91,7 +91,7 @@ public static class Scenes
             Engine.AddAsset(path, new Texture2D { name = path });
         for (int number = 1; number <= 56; number++)
             Engine.AddAsset("PopUps/Achievement" + number, new Texture2D { name = "PopUps/Achievement" + number });
-        Engine.AddAsset("Sounds/Click1", new AudioClip { name = "Click1" });
-        Engine.AddAsset("Sounds/Click2", new AudioClip { name = "Click2" });
+        Engine.AddAsset("Sounds/Click1", new AudioClip { name = "Click1", length = 0.5f });
+        Engine.AddAsset("Sounds/Click2", new AudioClip { name = "Click2", length = 0.5f });
     }
 }

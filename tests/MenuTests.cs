@@ -193,5 +193,11 @@ public class MenuTests : GameTest
         Frames(1);
         Assert.True(mixer.audio.isPlaying);
         Assert.Contains(mixer.audio.clip, mixer.m_playlist);
+
+        // when a clip has ended, the playlist goes on with another one
+        var played = mixer.audio.clip;
+        Frames(60 * 30 + 1);
+        Assert.True(mixer.audio.isPlaying);
+        Assert.NotSame(played, mixer.audio.clip);
     }
 }

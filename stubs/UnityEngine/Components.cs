@@ -5,7 +5,10 @@ namespace UnityEngine
 
     public class Texture2D : Texture { }
 
-    public class AudioClip : Object { }
+    public class AudioClip : Object
+    {
+        public float length;
+    }
 
     public class Material
     {
@@ -22,11 +25,19 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public bool isPlaying { get; private set; }
+        private bool playing;
+        private int startFrame;
 
-        public void Play() => isPlaying = true;
+        // A clip that doesn't loop ends once its length in seconds has passed, a frame being 1/60 s.
+        public bool isPlaying => playing && (loop || clip == null || (Engine.frameCount - startFrame) / 60f < clip.length);
 
-        public void Stop() => isPlaying = false;
+        public void Play()
+        {
+            playing = true;
+            startFrame = Engine.frameCount;
+        }
+
+        public void Stop() => playing = false;
     }
 
     public class GUITexture : Component

@@ -24,7 +24,7 @@ namespace UnityEngine
         private static readonly List<Routine> routines = new List<Routine>();
         private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         internal static int pendingLevel = -1;
-        private static int frameCount;
+        internal static int frameCount;
 
         // Scenes are numbered in the order they are added.
         public static void AddScene(string name, Action build)

@@ -20,7 +20,7 @@ public class MusicMixer : MonoBehaviour {
 
     public virtual void Start() {
         gameObject.AddComponent("AudioSource");
-        audio.loop = true;
+        audio.loop = false;
         if (m_autoStart) {
             Play();
         }
