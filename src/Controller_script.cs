@@ -115,6 +115,8 @@ public class Controller_script : MonoBehaviour
         PlayerPrefs.SetInt("silverCoins", silverCoins);
         PlayerPrefs.SetInt("bronzeCoins", bronzeCoins);
         PlayerPrefs.SetInt("gameStarterCounter", gameStarterCounter);
+        PlayerPrefs.SetInt("chocolateCounter", chocolateCounter);
+        PlayerPrefs.SetInt("shieldCounter", shieldCounter);
         for (int v = 0; v < Enum.GetValues(UnityRuntimeServices.GetTypeOf(i)).Length; v++)
         {
             PlayerPrefs.SetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(i)).GetValue(v).ToString(), achievements.getCollectedCoinsAchievement(v));
@@ -193,6 +195,8 @@ public class Controller_script : MonoBehaviour
         silverCoins = PlayerPrefs.GetInt("silverCoins");
         bronzeCoins = PlayerPrefs.GetInt("bronzeCoins");
         gameStarterCounter = PlayerPrefs.GetInt("gameStarterCounter");
+        chocolateCounter = PlayerPrefs.GetInt("chocolateCounter");
+        shieldCounter = PlayerPrefs.GetInt("shieldCounter");
         for (int v = 0; v < Enum.GetValues(UnityRuntimeServices.GetTypeOf(i)).Length; v++)
         {
             achievements.setCollectedCoinsAchievement(v, PlayerPrefs.GetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(i)).GetValue(v).ToString()));

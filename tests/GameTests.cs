@@ -161,8 +161,8 @@ public class GameTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("goldCoins40"));
         Relaunch();
         Assert.Equal(8, Controller.lastAchievementQty);
-        // the shield and chocolate counters are not kept: their seconds are not counted again
-        Assert.Equal((30 + 6 + 1) / 100f, Controller.healtFromTime());
+        Assert.Equal(30, Controller.chocolateCounter);
+        Assert.Equal((30 + 8 + 1) / 100f, Controller.healtFromTime());
     }
 
     [Fact]
