@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Controller_script : MonoBehaviour
@@ -87,14 +86,6 @@ public class Controller_script : MonoBehaviour
 
     public virtual void SaveResults()
     {
-        coinsAchievement i = new coinsAchievement();
-        goldCoinsAchievement k = new goldCoinsAchievement();
-        silverCoinsAchievement p = new silverCoinsAchievement();
-        bronzeCoinsAchievement q = new bronzeCoinsAchievement();
-        metersAchievement r = new metersAchievement();
-        chocolateAchievement s = new chocolateAchievement();
-        shieldAchievement t = new shieldAchievement();
-        startGameAchievement u = new startGameAchievement();
         Debug.Log("Writing Data!");
         PlayerPrefs.DeleteAll();
         PlayerPrefs.SetFloat("StatisticglobalMeters", StatisticglobalMeters);
@@ -117,37 +108,37 @@ public class Controller_script : MonoBehaviour
         PlayerPrefs.SetInt("gameStarterCounter", gameStarterCounter);
         PlayerPrefs.SetInt("chocolateCounter", chocolateCounter);
         PlayerPrefs.SetInt("shieldCounter", shieldCounter);
-        for (int v = 0; v < Enum.GetValues(UnityRuntimeServices.GetTypeOf(i)).Length; v++)
+        for (int i = 0; i < Enum.GetValues(typeof(coinsAchievement)).Length; i++)
         {
-            PlayerPrefs.SetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(i)).GetValue(v).ToString(), achievements.getCollectedCoinsAchievement(v));
+            PlayerPrefs.SetInt(Enum.GetValues(typeof(coinsAchievement)).GetValue(i).ToString(), achievements.getCollectedCoinsAchievement(i));
         }
-        for (int w = 0; w < Enum.GetValues(UnityRuntimeServices.GetTypeOf(k)).Length; w++)
+        for (int i = 0; i < Enum.GetValues(typeof(goldCoinsAchievement)).Length; i++)
         {
-            PlayerPrefs.SetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(k)).GetValue(w).ToString(), achievements.getCollectedGoldenCoinsAchievement(w));
+            PlayerPrefs.SetInt(Enum.GetValues(typeof(goldCoinsAchievement)).GetValue(i).ToString(), achievements.getCollectedGoldenCoinsAchievement(i));
         }
-        for (int x = 0; x < Enum.GetValues(UnityRuntimeServices.GetTypeOf(p)).Length; x++)
+        for (int i = 0; i < Enum.GetValues(typeof(silverCoinsAchievement)).Length; i++)
         {
-            PlayerPrefs.SetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(p)).GetValue(x).ToString(), achievements.getCollectedSilverCoinsAchievement(x));
+            PlayerPrefs.SetInt(Enum.GetValues(typeof(silverCoinsAchievement)).GetValue(i).ToString(), achievements.getCollectedSilverCoinsAchievement(i));
         }
-        for (int y = 0; y < Enum.GetValues(UnityRuntimeServices.GetTypeOf(q)).Length; y++)
+        for (int i = 0; i < Enum.GetValues(typeof(bronzeCoinsAchievement)).Length; i++)
         {
-            PlayerPrefs.SetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(q)).GetValue(y).ToString(), achievements.getCollectedBronzeCoinsAchievement(y));
+            PlayerPrefs.SetInt(Enum.GetValues(typeof(bronzeCoinsAchievement)).GetValue(i).ToString(), achievements.getCollectedBronzeCoinsAchievement(i));
         }
-        for (int z = 0; z < Enum.GetValues(UnityRuntimeServices.GetTypeOf(r)).Length; z++)
+        for (int i = 0; i < Enum.GetValues(typeof(metersAchievement)).Length; i++)
         {
-            PlayerPrefs.SetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(r)).GetValue(z).ToString(), achievements.getMetersAchievement(z));
+            PlayerPrefs.SetInt(Enum.GetValues(typeof(metersAchievement)).GetValue(i).ToString(), achievements.getMetersAchievement(i));
         }
-        for (int aa = 0; aa < Enum.GetValues(UnityRuntimeServices.GetTypeOf(s)).Length; aa++)
+        for (int i = 0; i < Enum.GetValues(typeof(chocolateAchievement)).Length; i++)
         {
-            PlayerPrefs.SetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(s)).GetValue(aa).ToString(), achievements.getCollectedChocolateAchievement(aa));
+            PlayerPrefs.SetInt(Enum.GetValues(typeof(chocolateAchievement)).GetValue(i).ToString(), achievements.getCollectedChocolateAchievement(i));
         }
-        for (int ab = 0; ab < Enum.GetValues(UnityRuntimeServices.GetTypeOf(t)).Length; ab++)
+        for (int i = 0; i < Enum.GetValues(typeof(shieldAchievement)).Length; i++)
         {
-            PlayerPrefs.SetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(t)).GetValue(ab).ToString(), achievements.getCollectedShieldAchievement(ab));
+            PlayerPrefs.SetInt(Enum.GetValues(typeof(shieldAchievement)).GetValue(i).ToString(), achievements.getCollectedShieldAchievement(i));
         }
-        for (int ac = 0; ac < Enum.GetValues(UnityRuntimeServices.GetTypeOf(u)).Length; ac++)
+        for (int i = 0; i < Enum.GetValues(typeof(startGameAchievement)).Length; i++)
         {
-            PlayerPrefs.SetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(u)).GetValue(ac).ToString(), achievements.getGameStartAchievement(ac));
+            PlayerPrefs.SetInt(Enum.GetValues(typeof(startGameAchievement)).GetValue(i).ToString(), achievements.getGameStartAchievement(i));
         }
         if (this.controlType == 1)
         {
@@ -161,14 +152,6 @@ public class Controller_script : MonoBehaviour
 
     public virtual void loadResults()
     {
-        coinsAchievement i = new coinsAchievement();
-        goldCoinsAchievement k = new goldCoinsAchievement();
-        silverCoinsAchievement p = new silverCoinsAchievement();
-        bronzeCoinsAchievement q = new bronzeCoinsAchievement();
-        metersAchievement r = new metersAchievement();
-        chocolateAchievement s = new chocolateAchievement();
-        shieldAchievement t = new shieldAchievement();
-        startGameAchievement u = new startGameAchievement();
         globalSpendedTime = PlayerPrefs.GetInt("globalTime");
         StatisticglobalMeters = PlayerPrefs.GetFloat("StatisticglobalMeters");
         StatisticglobalCoins = PlayerPrefs.GetFloat("StatisticglobalCoins");
@@ -197,37 +180,37 @@ public class Controller_script : MonoBehaviour
         gameStarterCounter = PlayerPrefs.GetInt("gameStarterCounter");
         chocolateCounter = PlayerPrefs.GetInt("chocolateCounter");
         shieldCounter = PlayerPrefs.GetInt("shieldCounter");
-        for (int v = 0; v < Enum.GetValues(UnityRuntimeServices.GetTypeOf(i)).Length; v++)
+        for (int i = 0; i < Enum.GetValues(typeof(coinsAchievement)).Length; i++)
         {
-            achievements.setCollectedCoinsAchievement(v, PlayerPrefs.GetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(i)).GetValue(v).ToString()));
+            achievements.setCollectedCoinsAchievement(i, PlayerPrefs.GetInt(Enum.GetValues(typeof(coinsAchievement)).GetValue(i).ToString()));
         }
-        for (int w = 0; w < Enum.GetValues(UnityRuntimeServices.GetTypeOf(k)).Length; w++)
+        for (int i = 0; i < Enum.GetValues(typeof(goldCoinsAchievement)).Length; i++)
         {
-            achievements.setCollectedGoldenCoinsAchievement(w, PlayerPrefs.GetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(k)).GetValue(w).ToString()));
+            achievements.setCollectedGoldenCoinsAchievement(i, PlayerPrefs.GetInt(Enum.GetValues(typeof(goldCoinsAchievement)).GetValue(i).ToString()));
         }
-        for (int x = 0; x < Enum.GetValues(UnityRuntimeServices.GetTypeOf(p)).Length; x++)
+        for (int i = 0; i < Enum.GetValues(typeof(silverCoinsAchievement)).Length; i++)
         {
-            achievements.setCollectedSilverCoinsAchievement(x, PlayerPrefs.GetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(p)).GetValue(x).ToString()));
+            achievements.setCollectedSilverCoinsAchievement(i, PlayerPrefs.GetInt(Enum.GetValues(typeof(silverCoinsAchievement)).GetValue(i).ToString()));
         }
-        for (int y = 0; y < Enum.GetValues(UnityRuntimeServices.GetTypeOf(q)).Length; y++)
+        for (int i = 0; i < Enum.GetValues(typeof(bronzeCoinsAchievement)).Length; i++)
         {
-            achievements.setCollectedBronzeCoinsAchievement(y, PlayerPrefs.GetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(q)).GetValue(y).ToString()));
+            achievements.setCollectedBronzeCoinsAchievement(i, PlayerPrefs.GetInt(Enum.GetValues(typeof(bronzeCoinsAchievement)).GetValue(i).ToString()));
         }
-        for (int z = 0; z < Enum.GetValues(UnityRuntimeServices.GetTypeOf(r)).Length; z++)
+        for (int i = 0; i < Enum.GetValues(typeof(metersAchievement)).Length; i++)
         {
-            achievements.setMetersAchievement(z, PlayerPrefs.GetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(r)).GetValue(z).ToString()));
+            achievements.setMetersAchievement(i, PlayerPrefs.GetInt(Enum.GetValues(typeof(metersAchievement)).GetValue(i).ToString()));
         }
-        for (int aa = 0; aa < Enum.GetValues(UnityRuntimeServices.GetTypeOf(s)).Length; aa++)
+        for (int i = 0; i < Enum.GetValues(typeof(chocolateAchievement)).Length; i++)
         {
-            achievements.setCollectedChocolateAchievement(aa, PlayerPrefs.GetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(s)).GetValue(aa).ToString()));
+            achievements.setCollectedChocolateAchievement(i, PlayerPrefs.GetInt(Enum.GetValues(typeof(chocolateAchievement)).GetValue(i).ToString()));
         }
-        for (int ab = 0; ab < Enum.GetValues(UnityRuntimeServices.GetTypeOf(t)).Length; ab++)
+        for (int i = 0; i < Enum.GetValues(typeof(shieldAchievement)).Length; i++)
         {
-            achievements.setCollectedShieldAchievement(ab, PlayerPrefs.GetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(t)).GetValue(ab).ToString()));
+            achievements.setCollectedShieldAchievement(i, PlayerPrefs.GetInt(Enum.GetValues(typeof(shieldAchievement)).GetValue(i).ToString()));
         }
-        for (int ac = 0; ac < Enum.GetValues(UnityRuntimeServices.GetTypeOf(u)).Length; ac++)
+        for (int i = 0; i < Enum.GetValues(typeof(startGameAchievement)).Length; i++)
         {
-            achievements.setGameStartAchievement(ac, PlayerPrefs.GetInt(Enum.GetValues(UnityRuntimeServices.GetTypeOf(u)).GetValue(ac).ToString()));
+            achievements.setGameStartAchievement(i, PlayerPrefs.GetInt(Enum.GetValues(typeof(startGameAchievement)).GetValue(i).ToString()));
         }
     }
 

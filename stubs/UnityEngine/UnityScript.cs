@@ -22,9 +22,4 @@ namespace UnityScript.Lang
             return first;
         }
     }
-
-    public static class UnityRuntimeServices
-    {
-        public static System.Type GetTypeOf(object value) => value.GetType();
-    }
 }
