@@ -12,19 +12,19 @@ public class Button_Settings_Pressed : MonoBehaviour
     public virtual void Start()
     {
         this.gameObject.AddComponent("AudioSource");
-        this.plain = Resources.Load("Button_Settings_Pressed") as Texture;
-        this.pressed = Resources.Load("Button_Settings") as Texture;
+        this.pressed = Resources.Load("Button_Settings_Pressed") as Texture;
+        this.plain = Resources.Load("Button_Settings") as Texture;
     }
 
     public virtual void OnMouseDown()
     {
-        this.renderer.material.mainTexture = this.plain;
+        this.renderer.material.mainTexture = this.pressed;
         this.state = true;
     }
 
     public virtual void OnMouseExit()
     {
-        this.renderer.material.mainTexture = this.pressed;
+        this.renderer.material.mainTexture = this.plain;
         this.state = false;
     }
 
@@ -35,7 +35,7 @@ public class Button_Settings_Pressed : MonoBehaviour
             this.buttonsounds = Resources.LoadAll("Sounds", typeof(AudioClip));
             this.audio.clip = this.buttonsounds[UnityEngine.Random.Range(0, this.buttonsounds.Length)] as AudioClip;
             this.audio.Play();
-            this.renderer.material.mainTexture = this.pressed;
+            this.renderer.material.mainTexture = this.plain;
         }
     }
 
