@@ -22,7 +22,7 @@ public class GameController : MonoBehaviour {
 	private CharacterDriver driver;
 	
 	// Meters
-	private int	acturalResultMeters; 
+	private int	actualResultMeters; 
 	
 	//Coins
 	private int actualResultCoins; 
@@ -43,7 +43,7 @@ public class GameController : MonoBehaviour {
 	
 	//bonus calling
 	private	popUpBonusCreator bonusWave;
-	private int tempCoins = 50;
+	private int nextBonusCoins = 50;
 	
 	
 	public virtual void Start(){
@@ -55,9 +55,8 @@ public class GameController : MonoBehaviour {
 		
 		// if it's null, spawn another one
 		else{
-			GameObject tmp2 = null;
-			tmp2 = Instantiate(Resources.Load("Controller_Prefab")) as GameObject;
-			tmp2.name = "Controller";
+			GameObject newController = Instantiate(Resources.Load("Controller_Prefab")) as GameObject;
+			newController.name = "Controller";
 			mainController = GameObject.Find("Controller").GetComponent(typeof(Controller_script)) as Controller_script;
 			}
 		
@@ -132,7 +131,7 @@ public class GameController : MonoBehaviour {
 		cashResults();
 		
 		
-		for(int we = 0; we < waitframe; we++ ) {
+		for(int frame = 0; frame < waitframe; frame++ ) {
         	yield return new WaitForEndOfFrame();
 		}
 		
@@ -149,8 +148,8 @@ public class GameController : MonoBehaviour {
 		//COINS CONTROL - LAST RESULT - LIVE RESULT - BEST RESULT
 		mainController.actualResultCoins = actualResultCoins;
 
-		if(actualResultCoins >= tempCoins){
-			tempCoins += 50;
+		if(actualResultCoins >= nextBonusCoins){
+			nextBonusCoins += 50;
 			bonusWave.BeginConversation(2);
 			health.addHealth(3);
 			cashResults();
@@ -188,13 +187,13 @@ public class GameController : MonoBehaviour {
 	//*********************
 	
 	public virtual void addMeters(){
-		acturalResultMeters+=1;
+		actualResultMeters+=1;
 			
 		//COINS CONTROL
-		mainController.actualResultMeters = acturalResultMeters;
+		mainController.actualResultMeters = actualResultMeters;
 		mainController.globalMeters+=1;
 		
-		if (acturalResultMeters%50 == 0){
+		if (actualResultMeters%50 == 0){
 			bonusWave.BeginConversation(1);
 			counterMeter+=1;
 			health.addHealth(3);
@@ -207,11 +206,11 @@ public class GameController : MonoBehaviour {
 		cashResults();
 		
 		
-		guiActualMeters.updatePoints(acturalResultMeters);
-		if (acturalResultMeters < lastBestResultMeters )
+		guiActualMeters.updatePoints(actualResultMeters);
+		if (actualResultMeters < lastBestResultMeters )
 			guiActualMetersAchi.updatePoints(lastBestResultMeters);
 		else
-			guiActualMetersAchi.updatePoints(acturalResultMeters);
+			guiActualMetersAchi.updatePoints(actualResultMeters);
 	}
 	
 	
