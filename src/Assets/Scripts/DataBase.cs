@@ -5,7 +5,7 @@ public class DataBase : MonoBehaviour
 {
 	public TerrainOperator @operator;
 	
-	private int bone;
+	private int dice;
 	
 	private string path;
 	
@@ -14,8 +14,8 @@ public class DataBase : MonoBehaviour
 	
 	public virtual void  RandomObstacle(int kosc)
 	{
-		bone = Random.Range(0, 46);
-		switch (bone)
+		dice = Random.Range(0, 46);
+		switch (dice)
 		{
 			case 0:
 				path = "1_Boxes/Boxes";

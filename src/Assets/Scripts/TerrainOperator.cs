@@ -229,29 +229,29 @@ public class TerrainOperator : MonoBehaviour
 		int i = 0;
 		for (i = 0; i < howManyGold; i++)
 		{
-			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Coin/Coin"), new Vector3(0, 0, - 100), new Quaternion(0, 0, 0, 0)));
+			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Coin/Coin"), spawnPoint, new Quaternion(0, 0, 0, 0)));
 		}
 		for (i = 0; i < howManySilver; i++)
 		{
-			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Coin/CoinSilver"), new Vector3(0, 0, - 100), new Quaternion(0, 0, 0, 0)));
+			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Coin/CoinSilver"), spawnPoint, new Quaternion(0, 0, 0, 0)));
 		}
 		for (i = 0; i < howManyBronze; i++)
 		{
-			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Coin/CoinBronze"), new Vector3(0, 0, - 100), new Quaternion(0, 0, 0, 0)));
+			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Coin/CoinBronze"), spawnPoint, new Quaternion(0, 0, 0, 0)));
 		}
 		for (i = 0; i < howManyChocolate; i++)
 		{
-			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Chocolate/Chocolate"), new Vector3(0, 0, - 100), new Quaternion(0, 0, 0, 0)));
+			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Chocolate/Chocolate"), spawnPoint, new Quaternion(0, 0, 0, 0)));
 		}
 		for (i = 0; i < howManyChocolate; i++)
 		{
-			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Shield/Shield"), new Vector3(0, 0, - 100), new Quaternion(0, 0, 0, 0)));
+			freeCoins.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Shield/Shield"), spawnPoint, new Quaternion(0, 0, 0, 0)));
 		}
 	}
 	public virtual System.Collections.IEnumerator MoveObstacle()
 	{
 		canMoveObstacle = false;
-		currentIndex = (int)Random.Range(0, freeObjects.length);
+		currentIndex = Random.Range(0, freeObjects.length);
 		x = (float)freeObjectsX[currentIndex];
 		freeObjectsX.RemoveAt(currentIndex);
 		z = (float)freeObjectsZ[currentIndex];
@@ -259,7 +259,7 @@ public class TerrainOperator : MonoBehaviour
 		currentObject = (GameObject)freeObjects[currentIndex];
 		while (CheckLocation() == false)
 		{
-			NextPiont();
+			NextPoint();
 			if (wait)
 			{
 				yield return typeof(WaitForEndOfFrame);
@@ -292,7 +292,7 @@ public class TerrainOperator : MonoBehaviour
 			for (j = 0; j < howManyTimes; j++)
 			{
 				databaseObject.RandomObstacle(i);
-				freeObjects.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load(AccesPath), new Vector3(0, 0, - 100), new Quaternion(0, 0, 0, 0)));
+				freeObjects.Push((GameObject)UnityEngine.Object.Instantiate(Resources.Load(AccesPath), spawnPoint, new Quaternion(0, 0, 0, 0)));
 				freeObjectsX.Push(x);
 				freeObjectsZ.Push(z);
 			}
@@ -335,7 +335,7 @@ public class TerrainOperator : MonoBehaviour
 	}
 	//________________________________________NEXT POINT_______________________________________________
 	int randomCoin;
-	public virtual void  NextPiont()
+	public virtual void  NextPoint()
 	{
 		actualPoint.x = actualPoint.x + Random.Range(2.0f, 4.0f);
 		if (actualPoint.x < - LengthBoard / 2 + freeX + x / 1.5f && x < 10)
@@ -365,10 +365,10 @@ public class TerrainOperator : MonoBehaviour
 		}
 	}
 	//---------------------------------------RECIVE NEW OBJECT------------------------------------------
-	public virtual void  ReciveNwObject(string sciezka, float pox_x, float poz_z)
+	public virtual void  ReciveNwObject(string sciezka, float poz_x, float poz_z)
 	{
 		AccesPath = sciezka;
-		x = pox_x;
+		x = poz_x;
 		z = poz_z;
 	}
 	//_________________________________________BOARDS___________________________________________
