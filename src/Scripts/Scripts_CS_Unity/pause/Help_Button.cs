@@ -32,7 +32,7 @@ public class  Help_Button: MonoBehaviour{
 		if (GameObject.Find("Hint") != null)
 			Destroy(GameObject.Find("Hint"));
 		else{
-			newobject = Instantiate(Resources.Load("Hint") as GameObject) as GameObject;
+			newobject = Instantiate(Resources.Load("Hint")) as GameObject;
 			newobject.name="Hint";
 			newobject.guiTexture.texture = Resources.Load("Hints/Hint" + Application.loadedLevel) as Texture;
 			}

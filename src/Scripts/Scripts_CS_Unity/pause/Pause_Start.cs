@@ -13,7 +13,7 @@ public class Pause_Start: MonoBehaviour
 	
   		public virtual void OnMouseUp (){
 			if (readyToOpen){
-        	newobject = Instantiate(Resources.Load("Pause_Screen") as GameObject) as GameObject;
+        	newobject = Instantiate(Resources.Load("Pause_Screen")) as GameObject;
         	newobject.name="Pause_Screen";
        	 	Time.timeScale = 0;
 			

@@ -21,7 +21,7 @@ public class Preview_Button: MonoBehaviour{
 	}
 	
 	public virtual void OnMouseUp(){
-		newobject = Instantiate(Resources.Load("Pause_Button") as GameObject) as GameObject;
+		newobject = Instantiate(Resources.Load("Pause_Button")) as GameObject;
         newobject.name="Pause_Button";
        	Time.timeScale = 1;
 		Destroy(GameObject.Find("Pause_Screen"));
