@@ -39,8 +39,4 @@ public class Button_Yes_Pressed : MonoBehaviour
             this.renderer.material.mainTexture = this.plain;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

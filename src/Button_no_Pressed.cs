@@ -38,8 +38,4 @@ public class Button_no_Pressed : MonoBehaviour
             this.renderer.material.mainTexture = this.plain;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

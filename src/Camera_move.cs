@@ -25,8 +25,4 @@ public class Camera_move : MonoBehaviour
     {
         this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(x_position, 4.8f, z_position), (this.speed * Time.deltaTime));
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -33,8 +33,4 @@ public class Camera_relative_position : MonoBehaviour
     {
         this.IsOn = true;
     }
-
-    public virtual void Main()
-    {
-    }
 }

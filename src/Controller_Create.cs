@@ -24,8 +24,4 @@ public class Controller_Create : MonoBehaviour
         (GameObject.Find("Pin_Music_4").GetComponent(typeof(Pin_Music_Control)) as Pin_Music_Control).Starter();
         (GameObject.Find("Pin_Music_5").GetComponent(typeof(Pin_Music_Control)) as Pin_Music_Control).Starter();
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -337,8 +337,4 @@ public class Controller_script : MonoBehaviour
     {
         this.lastAchievementQty = this.actualAchievementQty;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -10,8 +10,4 @@ public class Load_lvl : MonoBehaviour
     {
         Application.LoadLevel(lvl);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -72,8 +72,4 @@ public class Loading : MonoBehaviour
                 break;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

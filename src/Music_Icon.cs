@@ -53,8 +53,4 @@ public class Music_Icon : MonoBehaviour
             this.renderer.material.mainTexture = this.ON;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
