@@ -4,12 +4,6 @@ using System;
 [Serializable]
 public class CameraScaling : MonoBehaviour {
 
-	public CameraScaling(){
-
-
-	
-	}
-
 	public virtual void Start () {
 		Camera.mainCamera.orthographicSize = Screen.height *1.0f /Screen.width *8.75f;
 	

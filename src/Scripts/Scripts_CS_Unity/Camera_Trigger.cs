@@ -7,10 +7,6 @@ public class Camera_Trigger : MonoBehaviour {
 	private UpDown[] objectList;
 	private Transform myTransform;
 	
-	public Camera_Trigger(){
-	
-	}
-	
 	
 	public virtual void Start(){
 		CreateList();

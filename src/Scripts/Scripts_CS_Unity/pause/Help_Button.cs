@@ -6,10 +6,6 @@ public class  Help_Button: MonoBehaviour{
 	
 	public GameObject newobject;
 	
-	public Help_Button(){
-
-	}
-	
 	public virtual void Start () {
 		Rect inset = guiTexture.pixelInset;
 		inset.height = Screen.height *0.2f;

@@ -4,10 +4,6 @@ using System;
 [Serializable]
 public class Mute_UnMute : MonoBehaviour {
 
-	public Mute_UnMute(){
-	
-	}
-
 	public virtual void Start () {
 		Rect inset = guiTexture.pixelInset;
 		inset.height = Screen.height *0.2f;

@@ -6,10 +6,6 @@ public class Pause_Start: MonoBehaviour
 {
 	  public GameObject newobject;
 	  private bool readyToOpen;
-	  
-	  public Pause_Start(){
-
-	  }
 	
   		public virtual void OnMouseUp (){
 			if (readyToOpen){

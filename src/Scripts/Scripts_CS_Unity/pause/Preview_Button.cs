@@ -5,8 +5,6 @@ using System;
 public class Preview_Button: MonoBehaviour{
 	
 	  public GameObject newobject;
-	   
-	  public Preview_Button(){}
 	
 	
 	public virtual void Start () {

@@ -6,8 +6,6 @@ public class  Restart_Level_Script: MonoBehaviour{
 	
 	public GameObject newobject;
 	public object[] buttonsounds; 
-	
-	public Restart_Level_Script(){}
 
 	
   	public virtual void OnMouseUp (){
