@@ -22,8 +22,8 @@ public class Camera_Trigger : MonoBehaviour {
 	}
 	
 	public virtual void Send(){
-		foreach (var ua in objectList) {
-			ua.ReScale(myTransform.localPosition.z);
+		foreach (var upDown in objectList) {
+			upDown.ReScale(myTransform.localPosition.z);
 			}
 	}
 }
